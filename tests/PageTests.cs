@@ -23,21 +23,23 @@ public class PageTests
         ServiceContainer services = new ServiceContainer();
         services.AddService(typeof(DTE), new DTE());
         services.AddService(typeof(IDictionaryService), dictionary);
-        WizardForm wizard = new WizardForm(new RecipeContainer(services));
-        ConnectionCP page = new ConnectionCP(wizard);
-        ValueEditor hostProject = (ValueEditor)page.Controls.Find("veHostProject", true)[0];
-        ValueEditor connectionSettings = (ValueEditor)page.Controls.Find("veConnectionSettings", true)[0];
-        Assert.Null(hostProject.ConverterInstance);
+        using (WizardForm wizard = new WizardForm(new RecipeContainer(services)))
+        {
+            ConnectionCP page = new ConnectionCP(wizard);
+            ValueEditor hostProject = (ValueEditor)page.Controls.Find("veHostProject", true)[0];
+            ValueEditor connectionSettings = (ValueEditor)page.Controls.Find("veConnectionSettings", true)[0];
+            Assert.Null(hostProject.ConverterInstance);
 
-        wizard.AddPage(page);
-        Project project = new Project(Folders.New());
-        hostProject.Value = project;
-        connectionSettings.Value = new ConnectionStringSettings("Main", "Data Source=.");
+            wizard.AddPage(page);
+            Project project = new Project(Folders.New());
+            hostProject.Value = project;
+            connectionSettings.Value = new ConnectionStringSettings("Main", "Data Source=.");
 
-        Assert.IsType<ProjectWithResponsibilityConverter>(hostProject.ConverterInstance);
-        Assert.IsType<ConnectionStringConverter>(connectionSettings.ConverterInstance);
-        Assert.Same(project, dictionary.GetValue("ServiceHostProject"));
-        Assert.Equal("Main", ((ConnectionStringSettings)dictionary.GetValue("ConnectionSettings")).Name);
+            Assert.IsType<ProjectWithResponsibilityConverter>(hostProject.ConverterInstance);
+            Assert.IsType<ConnectionStringConverter>(connectionSettings.ConverterInstance);
+            Assert.Same(project, dictionary.GetValue("ServiceHostProject"));
+            Assert.Equal("Main", ((ConnectionStringSettings)dictionary.GetValue("ConnectionSettings")).Name);
+        }
     }
 
     [Fact]
