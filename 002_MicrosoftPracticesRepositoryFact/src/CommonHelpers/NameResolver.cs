@@ -21,7 +21,7 @@ namespace Microsoft.Practices.RepositoryFactory.CommonHelpers
 			//Remove the common prefix
 			if (!string.IsNullOrEmpty(commonPrefix))
 			{
-				entityNamespace = entityNamespace.Replace(commonPrefix, string.Empty);
+				entityNamespace = entityNamespace.Substring(commonPrefix.Length);
 				// When both namespaces are equal, the prefix has no trailing dot, so a leading dot
 				// remains here and is stripped.
 				if (entityNamespace.StartsWith(".", StringComparison.InvariantCultureIgnoreCase))
@@ -56,15 +56,15 @@ namespace Microsoft.Practices.RepositoryFactory.CommonHelpers
 				while (!done)
 				{
 					// The prefix grows one dotted segment at a time, keeping the trailing dot,
-					// while the data access namespace still contains it. E.g.
+					// while the data access namespace still starts with it. E.g.
 					// Company.Data.Entities against Company.Data.Access stops at "Company.Data.".
 					nextDot = entitiesNamespace.Substring(resultValue.Length).IndexOf('.');
 					if (nextDot != -1)
 					{
 						//Take the substring from 0 to next dot
 						string newPrefix = entitiesNamespace.Substring(0, (nextDot + resultValue.Length + 1));
-						//If contains dataaccess
-						if (dataAccessNamespace.Contains(newPrefix))
+						//If dataaccess starts with it
+						if (dataAccessNamespace.StartsWith(newPrefix, StringComparison.Ordinal))
 						{
 							resultValue = newPrefix;
 						}
