@@ -122,9 +122,8 @@ static class Program
                 reference.AppliesTo, configItem.Name, reference.IsEnabledFor(configItem), codeItem.Name, reference.IsEnabledFor(codeItem));
         }
 
-        // The wizard: the connection page lists the projects and the connection strings of the
-        // ConfigurationItem argument; the mapping page maps the procedure's input parameters.
-        dictionary.SetValue("ConfigurationItem", configItem);
+        // The wizard: the connection page lists the host projects and the connection strings of the
+        // chosen project's configuration; the mapping page maps the procedure's input parameters.
         List<Parameter> parameters = new List<Parameter>();
         parameters.Add(new Parameter { Name = "customerId", DBName = "@CustomerId", Direction = ParameterDirection.Input });
         parameters.Add(new Parameter { Name = "lastName", DBName = "@LastName", Direction = ParameterDirection.Input });

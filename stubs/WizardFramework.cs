@@ -1,6 +1,7 @@
 // Stand-in for the wizard framework (Microsoft.Practices.WizardFramework): a plain wizard form that
 // shows its pages one below the other and sites them in the recipe's container, the custom page base,
-// and the value editor, which offers its converter's standard values in a drop-down list.
+// and the value editor, which offers its converter's standard values in a drop-down list, asked again
+// each time the list takes the focus.
 using System;
 using System.ComponentModel;
 using System.ComponentModel.Design;
@@ -79,6 +80,7 @@ namespace Microsoft.Practices.WizardFramework
             values.FormattingEnabled = true;
             values.Format += delegate(object sender, ListControlConvertEventArgs e) { e.Value = ConverterInstance.ConvertToString(this, e.ListItem); };
             values.SelectedIndexChanged += delegate { Value = values.SelectedItem; };
+            values.Enter += delegate { ListValues(); };
             Height = values.PreferredHeight + 4;
             Controls.Add(values);
         }
@@ -116,9 +118,15 @@ namespace Microsoft.Practices.WizardFramework
         {
         }
 
-        /// <summary>Lists the converter's standard values, once one is assigned.</summary>
         public void EndInit()
         {
+            ListValues();
+        }
+
+        /// <summary>Lists the converter's standard values, once one is assigned, keeping the shown choice.</summary>
+        private void ListValues()
+        {
+            string shown = values.Text;
             values.Items.Clear();
             if (ConverterInstance != null && ConverterInstance.GetStandardValuesSupported(this))
             {
@@ -127,6 +135,7 @@ namespace Microsoft.Practices.WizardFramework
                     values.Items.Add(item);
                 }
             }
+            values.SelectedIndex = values.FindStringExact(shown);
         }
 
         IContainer ITypeDescriptorContext.Container { get { return Site == null ? null : Site.Container; } }

@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel.Design;
 using System.Configuration;
+using System.IO;
 using System.Windows.Forms;
 using EnvDTE;
 using Microsoft.Practices.RecipeFramework;
@@ -32,12 +33,19 @@ public class PageTests
 
             wizard.AddPage(page);
             Project project = new Project(Folders.New());
+            File.WriteAllText(Path.Combine(project.FullName, "Web.config"),
+                "<configuration><connectionStrings><add name=\"Main\" connectionString=\"Data Source=.\" /></connectionStrings></configuration>");
             hostProject.Value = project;
-            connectionSettings.Value = new ConnectionStringSettings("Main", "Data Source=.");
+            ConnectionStringSettings main = null;
+            foreach (ConnectionStringSettings settings in connectionSettings.ConverterInstance.GetStandardValues(connectionSettings))
+            {
+                if (settings.Name == "Main") { main = settings; }
+            }
+            connectionSettings.Value = main;
 
             Assert.IsType<ProjectWithResponsibilityConverter>(hostProject.ConverterInstance);
-            Assert.IsType<ConnectionStringConverter>(connectionSettings.ConverterInstance);
             Assert.Same(project, dictionary.GetValue("ServiceHostProject"));
+            Assert.Equal(Path.Combine(project.FullName, "Web.config"), page.ConfigurationItem.get_FileNames(1));
             Assert.Equal("Main", ((ConnectionStringSettings)dictionary.GetValue("ConnectionSettings")).Name);
         }
     }

@@ -9,6 +9,7 @@ using Microsoft.Practices.WizardFramework;
 using Microsoft.Practices.RecipeFramework.Extensions.Converters;
 using System.Configuration;
 using EnvDTE;
+using Microsoft.Practices.RepositoryFactory.Actions.Configuration.Helpers;
 
 namespace Microsoft.Practices.RepositoryFactory.CustomPages
 {
@@ -130,14 +131,14 @@ namespace Microsoft.Practices.RepositoryFactory.CustomPages
 		}
 
         /// <summary>
-        /// The <see cref="ProjectItem"/> to host the Repository Service
+        /// The configuration <see cref="ProjectItem"/> of the project to host the Repository Service
         /// </summary>
         [RecipeArgument]
         public ProjectItem ConfigurationItem
         {
-            // The value is read with 'as', so a value of any other type reads as null.
-            get { return veHostProject.Value as ProjectItem; }
-            set { veHostProject.Value = value; }
+            // The editor holds the host project; the argument is that project's configuration item.
+            get { return veHostProject.Value == null ? null : ConfigurationVSHelper.GetConfigurationItem((Project)veHostProject.Value); }
+            set { veHostProject.Value = value == null ? null : value.ContainingProject; }
         }
 
         /// <summary>
@@ -216,11 +217,12 @@ namespace Microsoft.Practices.RepositoryFactory.CustomPages
         /// <param name="e">Event arguments</param>
         private void veHostProject_ValueChanged(object sender, ComponentChangedEventArgs e)
         {
-            // The value is stored under "ServiceHostProject", which is not the ConfigurationItem
-            // property name. A non-Project value makes the cast throw.
+            // The project is stored under "ServiceHostProject", and its configuration item under
+            // "ConfigurationItem", where the connection converter reads it. A non-Project value makes the cast throw.
             Project project = (Project)veHostProject.Value;
             IDictionaryService dictionarySrv = (IDictionaryService)GetService(typeof(IDictionaryService));
             dictionarySrv.SetValue("ServiceHostProject", project);
+            dictionarySrv.SetValue("ConfigurationItem", ConfigurationItem);
         }
 	}
 }

@@ -14,14 +14,27 @@ namespace Microsoft.Practices.RepositoryFactory.Actions.Configuration.Helpers
         /// </summary>
         public static System.Configuration.Configuration GetConfiguration(Project project)
         {
+            ProjectItem item = GetConfigurationItem(project);
+            if (item == null)
+            {
+                return null;
+            }
+            ExeConfigurationFileMap map = new ExeConfigurationFileMap();
+            map.ExeConfigFilename = item.get_FileNames(1);
+            return ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
+        }
+
+        /// <summary>
+        /// Returns the project's Web.config or App.config item, or null when it has neither.
+        /// </summary>
+        public static ProjectItem GetConfigurationItem(Project project)
+        {
             foreach (ProjectItem item in project.ProjectItems)
             {
                 if (item.Name.Equals("Web.config", StringComparison.OrdinalIgnoreCase) ||
                     item.Name.Equals("App.config", StringComparison.OrdinalIgnoreCase))
                 {
-                    ExeConfigurationFileMap map = new ExeConfigurationFileMap();
-                    map.ExeConfigFilename = item.get_FileNames(1);
-                    return ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
+                    return item;
                 }
             }
             return null;
