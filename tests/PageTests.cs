@@ -62,7 +62,7 @@ public class PageTests
             new List<Parameter> { id, name }, new List<Property> { idProperty, nameProperty }, mappings));
         ListBox parameters = (ListBox)page.Controls["parametersListbox"];
         ListBox properties = (ListBox)page.Controls["propertiesListbox"];
-        ListBox mapped = (ListBox)page.Controls["listBox3"];
+        ListBox mapped = (ListBox)page.Controls["mappingsListbox"];
         using (Form form = new Form())
         {
             form.Controls.Add(page);

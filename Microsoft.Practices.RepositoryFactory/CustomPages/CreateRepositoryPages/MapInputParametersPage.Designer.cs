@@ -22,24 +22,24 @@ namespace Microsoft.Practices.RepositoryFactory.CustomPages.CreateRepositoryPage
 
         private void InitializeComponent()
         {
-            this.resultSetListbox = new System.Windows.Forms.Label();
+            this.inputParametersLabel = new System.Windows.Forms.Label();
             this.entityPropertiesLabel = new System.Windows.Forms.Label();
-            this.listBox3 = new System.Windows.Forms.ListBox();
+            this.mappingsListbox = new System.Windows.Forms.ListBox();
             this.removeButton = new System.Windows.Forms.Button();
             this.addButton = new System.Windows.Forms.Button();
             this.propertiesListbox = new System.Windows.Forms.ListBox();
             this.parametersListbox = new System.Windows.Forms.ListBox();
             this.SuspendLayout();
             // 
-            // resultSetListbox
+            // inputParametersLabel
             // 
-            this.resultSetListbox.AutoSize = true;
-            this.resultSetListbox.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.resultSetListbox.Location = new System.Drawing.Point(14, 11);
-            this.resultSetListbox.Name = "resultSetListbox";
-            this.resultSetListbox.Size = new System.Drawing.Size(117, 15);
-            this.resultSetListbox.TabIndex = 13;
-            this.resultSetListbox.Text = "Input Parameters";
+            this.inputParametersLabel.AutoSize = true;
+            this.inputParametersLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.inputParametersLabel.Location = new System.Drawing.Point(14, 11);
+            this.inputParametersLabel.Name = "inputParametersLabel";
+            this.inputParametersLabel.Size = new System.Drawing.Size(117, 15);
+            this.inputParametersLabel.TabIndex = 13;
+            this.inputParametersLabel.Text = "Input Parameters";
             // 
             // entityPropertiesLabel
             // 
@@ -51,13 +51,13 @@ namespace Microsoft.Practices.RepositoryFactory.CustomPages.CreateRepositoryPage
             this.entityPropertiesLabel.TabIndex = 12;
             this.entityPropertiesLabel.Text = "Entity Properties";
             // 
-            // listBox3
+            // mappingsListbox
             // 
-            this.listBox3.FormattingEnabled = true;
-            this.listBox3.Location = new System.Drawing.Point(17, 189);
-            this.listBox3.Name = "listBox3";
-            this.listBox3.Size = new System.Drawing.Size(473, 95);
-            this.listBox3.TabIndex = 11;
+            this.mappingsListbox.FormattingEnabled = true;
+            this.mappingsListbox.Location = new System.Drawing.Point(17, 189);
+            this.mappingsListbox.Name = "mappingsListbox";
+            this.mappingsListbox.Size = new System.Drawing.Size(473, 95);
+            this.mappingsListbox.TabIndex = 11;
             // 
             // removeButton
             // 
@@ -99,23 +99,23 @@ namespace Microsoft.Practices.RepositoryFactory.CustomPages.CreateRepositoryPage
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.resultSetListbox);
+            this.Controls.Add(this.inputParametersLabel);
             this.Controls.Add(this.entityPropertiesLabel);
-            this.Controls.Add(this.listBox3);
+            this.Controls.Add(this.mappingsListbox);
             this.Controls.Add(this.removeButton);
             this.Controls.Add(this.addButton);
             this.Controls.Add(this.propertiesListbox);
             this.Controls.Add(this.parametersListbox);
             this.Name = "MapInputParametersPage";
             this.Size = new System.Drawing.Size(504, 294);
-            this.Load += new System.EventHandler(this.OnMapResultSetPageLoad);
+            this.Load += new System.EventHandler(this.OnMapInputParametersPageLoad);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
-        private System.Windows.Forms.Label resultSetListbox;
+        private System.Windows.Forms.Label inputParametersLabel;
         private System.Windows.Forms.Label entityPropertiesLabel;
-        private System.Windows.Forms.ListBox listBox3;
+        private System.Windows.Forms.ListBox mappingsListbox;
         private System.Windows.Forms.Button removeButton;
         private System.Windows.Forms.Button addButton;
         private System.Windows.Forms.ListBox propertiesListbox;

@@ -69,7 +69,7 @@ namespace Microsoft.Practices.RepositoryFactory.CustomPages.CreateRepositoryPage
         /// <summary>
         /// Wired to this page's Load event in the designer.
         /// </summary>
-        private void OnMapResultSetPageLoad(object sender, System.EventArgs e)
+        private void OnMapInputParametersPageLoad(object sender, System.EventArgs e)
         {
             presenter.OnPageLoad();
         }
@@ -96,16 +96,16 @@ namespace Microsoft.Practices.RepositoryFactory.CustomPages.CreateRepositoryPage
         {
             parametersListbox.Items.Remove(parameter);
             propertiesListbox.Items.Remove(property);
-            // listBox3 has no DisplayMember, so each mapping is shown by its ToString().
-            listBox3.Items.Add(parameterMapping);
+            // mappingsListbox has no DisplayMember, so each mapping is shown by its ToString().
+            mappingsListbox.Items.Add(parameterMapping);
         }
 
         public void FillExistingMappings(List<PropertyParameterMapping> mappings)
         {
-            listBox3.Items.Clear();
+            mappingsListbox.Items.Clear();
             foreach (PropertyParameterMapping mapping in mappings)
             {
-                listBox3.Items.Add(mapping);
+                mappingsListbox.Items.Add(mapping);
             }
         }
 
@@ -113,9 +113,9 @@ namespace Microsoft.Practices.RepositoryFactory.CustomPages.CreateRepositoryPage
 
         private void removeButton_Click(object sender, System.EventArgs e)
         {
-            if (listBox3.SelectedIndex != -1)
+            if (mappingsListbox.SelectedIndex != -1)
             {
-                PropertyParameterMapping mapping = (PropertyParameterMapping)listBox3.SelectedItem;
+                PropertyParameterMapping mapping = (PropertyParameterMapping)mappingsListbox.SelectedItem;
                 // Removal goes through the presenter. This page does not put the parameter and
                 // property back into their lists itself.
                 presenter.OnRemoveMapping(mapping);
