@@ -171,11 +171,11 @@ namespace Microsoft.Practices.RepositoryFactory.CustomPages
                     veHostProject.ValueType = typeof(Project);
                     base.Site.Container.Add(veHostProject);
 
-                    ProjectWithResponsibilityConverter converter = new ProjectWithResponsibilityConverter();
-                    StringDictionary settings = new StringDictionary();
-                    settings.Add("ResponsibilityArgument", "IsHostProject");
-                    converter.Configure(settings);
-                    veHostProject.ConverterInstance = converter;
+                    ProjectWithResponsibilityConverter projectConverter = new ProjectWithResponsibilityConverter();
+                    StringDictionary projectConverterSettings = new StringDictionary();
+                    projectConverterSettings.Add("ResponsibilityArgument", "IsHostProject");
+                    projectConverter.Configure(projectConverterSettings);
+                    veHostProject.ConverterInstance = projectConverter;
                     veHostProject.EndInit();
 
 
@@ -183,13 +183,13 @@ namespace Microsoft.Practices.RepositoryFactory.CustomPages
                     veConnectionSettings.ValueType = typeof (ConnectionStringSettings);
                     base.Site.Container.Add(veConnectionSettings);
 
-                    ConnectionStringConverter converter2 = new ConnectionStringConverter();
-                    StringDictionary settings2 = new StringDictionary();
+                    ConnectionStringConverter connectionConverter = new ConnectionStringConverter();
+                    StringDictionary connectionConverterSettings = new StringDictionary();
                     // The name matches this page's ConfigurationItem recipe argument. The
                     // connection converter is configured with that name.
-                    settings2.Add("ConfigurationItemArgument", "ConfigurationItem");
-                    converter2.Configure(settings2);
-                    veConnectionSettings.ConverterInstance = converter2;
+                    connectionConverterSettings.Add("ConfigurationItemArgument", "ConfigurationItem");
+                    connectionConverter.Configure(connectionConverterSettings);
+                    veConnectionSettings.ConverterInstance = connectionConverter;
                     veConnectionSettings.EndInit();
                 }
             }
