@@ -49,8 +49,7 @@ namespace Microsoft.Practices.RepositoryFactory.CodeGeneration.ObjectModel.Mappi
             // order.
             foreach (Property property in entity.Properties)
             {
-                Property cloneProperty = CloneProperty(property);
-                result.Properties.Add(cloneProperty);
+                result.Properties.Add(CloneProperty(property));
             }
             result.TableName = entity.TableName;
             return result;
