@@ -1,5 +1,5 @@
 // The start: plays the host's part (the IDE and the recipe framework, through the stand-ins in stubs/)
-// and runs each job once on a folder project it makes in the temporary folder.
+// and runs the plug-in's actions, helpers, references and wizard pages on a folder project it makes.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -33,10 +33,10 @@ static class Program
     {
         DaoTableTest row = new DaoTableTest(1, "Widget", 2.5m);
         CodeGenDbTableAttribute table = (CodeGenDbTableAttribute)Attribute.GetCustomAttribute(typeof(DaoTableTest), typeof(CodeGenDbTableAttribute));
-        Console.WriteLine("J1 {0}.{1}: id={2}, name={3}, quantity={4}", table.TableSchema, table.TableName, row.id, row.name, row.quantity);
+        Console.WriteLine("DaoTableTest row of {0}.{1}: id={2}, name={3}, quantity={4}", table.TableSchema, table.TableName, row.id, row.name, row.quantity);
         Customer customer = new Customer("1 Main St", "Suite 2", "Springfield", 42, "ann@example.com", 7, "555-0100",
             "Ann", "555-0101", "Lee", "B.", "IL", "Jr.", "555-0102", "62701");
-        Console.WriteLine("J2 customer {0}: {1} {2} {3} {4}, {5}, {6}, {7} {8}, employee {9}", customer.CustomerId, customer.FirstName,
+        Console.WriteLine("Customer {0}: {1} {2} {3} {4}, {5}, {6}, {7} {8}, employee {9}", customer.CustomerId, customer.FirstName,
             customer.MiddleName, customer.LastName, customer.Suffix, customer.Address1, customer.City, customer.State, customer.Zip, customer.EmployeeId);
 
         // The IDE: a solution folder with one project folder, and the item templates under VS80COMNTOOLS.
@@ -64,8 +64,8 @@ static class Program
         recipe.Add(getConfiguration);
         getConfiguration.Project = project;
         getConfiguration.Execute();
-        Console.WriteLine("J3 template {0}", getConfiguration.Template);
-        Console.WriteLine("J3 configuration {0}: {1}", getConfiguration.Configuration.FilePath,
+        Console.WriteLine("Web.config template {0}", getConfiguration.Template);
+        Console.WriteLine("Configuration {0}: {1}", getConfiguration.Configuration.FilePath,
             getConfiguration.Configuration.ConnectionStrings.ConnectionStrings["Repository"].ConnectionString);
 
         string statePath = Path.Combine(root, "Example.rcpstate");
@@ -78,7 +78,7 @@ static class Program
         persist.RecipeState = new XmlDocument();
         persist.RecipeState.LoadXml("<RecipeState><Recipe Name=\"CreateRepository\" /></RecipeState>");
         persist.Execute();
-        Console.WriteLine("J4 {0}: {1}", statePath, File.ReadAllText(statePath));
+        Console.WriteLine("Recipe state {0}: {1}", statePath, File.ReadAllText(statePath));
 
         string controlled = Path.Combine(root, "Controlled.rcpstate");
         string locked = Path.Combine(root, "Locked.rcpstate");
@@ -87,17 +87,17 @@ static class Program
         dte.SourceControl.Add(controlled, false);
         dte.SourceControl.Add(locked, true);
         TFSHelper.CheckOutFile(dte, controlled);
-        Console.WriteLine("J5 {0} checked out: {1}", controlled, dte.SourceControl.IsItemCheckedOut(controlled));
+        Console.WriteLine("{0} checked out: {1}", controlled, dte.SourceControl.IsItemCheckedOut(controlled));
         try
         {
             TFSHelper.CheckOutFile(dte, locked);
         }
         catch (CheckoutException e)
         {
-            Console.WriteLine("J5 {0}", e.Message);
+            Console.WriteLine("Checkout refused: {0}", e.Message);
         }
 
-        Console.WriteLine("J6 folder {0}, namespace {1}", NameResolver.ResolveFolderName("Company.Data.Entities", "Company.Data.Access", "Customer"),
+        Console.WriteLine("Artifacts folder {0}, namespace {1}", NameResolver.ResolveFolderName("Company.Data.Entities", "Company.Data.Access", "Customer"),
             NameResolver.ResolveNamespace("Company.Data.Entities", "Company.Data.Access", "Customer"));
 
         Entity entity = new Entity();
@@ -106,7 +106,7 @@ static class Program
         entity.Properties.Add(new Property { Name = "CustomerId", ColumnName = "CustomerID", IsPrimaryKey = true, Type = typeof(long) });
         entity.Properties.Add(new Property { Name = "LastName", ColumnName = "LastName", IsNullable = true, Type = typeof(string) });
         Entity clone = (Entity)ClonerHelper.CloneEntities(new ArrayList { entity })[0];
-        Console.WriteLine("J7 clone of {0} ({1}): {2}, {3}; a new instance: {4}", clone.Name, clone.TableName, clone.Properties[0].Name,
+        Console.WriteLine("Clone of {0} ({1}): {2}, {3}; a new instance: {4}", clone.Name, clone.TableName, clone.Properties[0].Name,
             clone.Properties[1].Name, !ReferenceEquals(clone.Properties[0], entity.Properties[0]));
 
         ProjectItem configItem = null;
@@ -118,7 +118,7 @@ static class Program
         UnboundRecipeReference[] references = { new ConfigurationFileRecipeReference("ConfigureConnection"), new FileCodeModelReference("CreateRepository") };
         foreach (UnboundRecipeReference reference in references)
         {
-            Console.WriteLine("{0} recipe {1} applies to {2}: {3} {4}, {5} {6}", reference is FileCodeModelReference ? "J11" : "J10", reference.Recipe,
+            Console.WriteLine("{0}: recipe {1} applies to {2}: {3} {4}, {5} {6}", reference.GetType().Name, reference.Recipe,
                 reference.AppliesTo, configItem.Name, reference.IsEnabledFor(configItem), codeItem.Name, reference.IsEnabledFor(codeItem));
         }
 
@@ -140,11 +140,11 @@ static class Program
         }
         Project hostProject = (Project)dictionary.GetValue("ServiceHostProject");
         ConnectionStringSettings settings = (ConnectionStringSettings)dictionary.GetValue("ConnectionSettings");
-        Console.WriteLine("J8 ServiceHostProject: {0}", hostProject == null ? "(none)" : hostProject.Name);
-        Console.WriteLine("J8 ConnectionSettings: {0}", settings == null ? "(none)" : settings.Name + " = " + settings.ConnectionString);
+        Console.WriteLine("ServiceHostProject: {0}", hostProject == null ? "(none)" : hostProject.Name);
+        Console.WriteLine("ConnectionSettings: {0}", settings == null ? "(none)" : settings.Name + " = " + settings.ConnectionString);
         foreach (PropertyParameterMapping mapping in mappings)
         {
-            Console.WriteLine("J9 mapping {0}", mapping);
+            Console.WriteLine("Mapping {0}", mapping);
         }
     }
 }
